@@ -650,7 +650,7 @@ public class MessageWindow : MonoBehaviour {
 	/// gets 42 more when the banner is untimed and an ad banner will show. For example, targetY
 	/// -100 becomes -80, or -38 with an ad. A second call while a banner exists is ignored.
 	/// </summary>
-	public void ShowTrainingBannerEx(string text, bool timed, int targetX, int targetY)
+	public void ShowTrainingBannerEx(string text, bool timed = true, int targetX = 0, int targetY = 0)
 	{
 		if(_trainingWindow!=null)
 		{
@@ -1096,6 +1096,7 @@ public class MessageWindow : MonoBehaviour {
 			ShowTrainingBanner("匹配糖果使它旁边的豆荚生长并产生豌豆，豌豆可以收集起来。", false, -40, 20);
 			GameEngine.GetInstance().CoverCubesExceptPos(new int[]{4,1,4,2,4,3,4,4,3,3});
 			GameHint.GetInstance().Show(new int[]{4,3,3,3});
+			SetStageTrained(48);
 			return ;
 		}
 	

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// A plain lazily created singleton. Today's item is the run of consecutive days played, less
+/// one; a missed day starts the run again.
+/// </summary>
+public class DailyBonusManager {
+
+	public const string DAILY_BONUS_LAST_DAY = "DailyBonusLastDay";
+	public const string DAILY_BONUS_DAYS = "DailyBonusDays";
+	
+	private static DailyBonusManager _instance = null;
+	
+	public static DailyBonusManager GetInstance()
+	{
+		if (_instance == null) _instance = new DailyBonusManager();
+		return _instance;
+	}
+	
+	public int GetNextUnCheckedItem()
+	{
+		System.DateTime today = System.DateTime.Today;
+		int days = PlayerPrefs.GetInt(DAILY_BONUS_DAYS, 0);
+		string dayStr = PlayerPrefs.GetString(DAILY_BONUS_LAST_DAY, string.Empty);
+		System.DateTime lastDay = dayStr.Equals(string.Empty) ? new System.DateTime(2000, 1, 1) : System.DateTime.Parse(dayStr);
+		
+		if (lastDay == today.AddDays(-1))
+		{
+			days ++;
+		}
+		else if (lastDay != today)
+		{
+			days = 1;
+		}
+		PlayerPrefs.SetInt(DAILY_BONUS_DAYS, days);
+		PlayerPrefs.SetString(DAILY_BONUS_LAST_DAY, today.ToString());
+		PlayerPrefs.Save();
+		return days - 1;
+	}
+}
