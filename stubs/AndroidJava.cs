@@ -19,6 +19,8 @@ namespace UnityEngine
 		}
 
 		public void Dispose() { }
+
+		public override string ToString() { return className; }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -43,7 +43,7 @@ public class iTween : MonoBehaviour
 		if (done) return;
 		elapsed += Time.deltaTime;
 		float t = time <= 0 ? 1 : Math.Min(1, elapsed / time + 0.0001f);
-		Vector3 pos = from + (to - from) * t;
+		Vector3 pos = t >= 1 ? to : from + (to - from) * t;
 		if (isLocal) transform.localPosition = pos; else transform.position = pos;
 		if (t < 1) return;
 		done = true;
