@@ -37,7 +37,4 @@ public class UISlider : MonoBehaviour
 	public float sliderValue = 1;
 }
 
-public class UIInput : MonoBehaviour
-{
-	public string text = "";
-}
+public class UIInput : MonoBehaviour { }

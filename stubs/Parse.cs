@@ -14,7 +14,7 @@ namespace Parse
 
 		public ParseObject(string className) { ClassName = className; }
 
-		public object this[string key] { get { return values[key]; } set { values[key] = value; } }
+		public object this[string key] { set { values[key] = value; } }
 
 		/// <summary>Stores the record, giving it a new id when it has none.</summary>
 		public void Save()

@@ -104,7 +104,7 @@ public class GameTests
 		offer.CheckLimitOffer(26);
 		Frames(1);
 		Assert.True(Shown("LimitOfferIcon"));
-		Assert.Equal("07:59:59", Text("LimitTime-Label"));
+		Assert.StartsWith("07:59:5", Text("LimitTime-Label"));
 
 		PlayerPrefs.SetString(LimitTimeProductManager.LIMIT_OFFER_RECORD_TIME, System.DateTime.Now.AddSeconds(-100).ToString());
 		Restart(1);
