@@ -1,13 +1,14 @@
 // The engine's part of the game: the two levels the scenes would hold, built from the scripts
 // and blank placeholder prefabs (no art).
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
 public static class Levels
 {
-	/// <summary>The cube disappear animation, which the match engine (not here) instantiates.</summary>
-	public static GameObject cubeDisappearPrefab;
+	/// <summary>The level's prefabs by name, e.g. the cube disappear animation, which the match engine (not here) instantiates.</summary>
+	public static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
 	public static void Register()
 	{
@@ -32,6 +33,7 @@ public static class Levels
 	static GameObject Prefab(string name, params Type[] types)
 	{
 		GameObject go = Host.Prefab(new GameObject(name));
+		prefabs[name] = go;
 		foreach (Type t in types) go.AddComponent(t);
 		return go;
 	}
@@ -94,14 +96,11 @@ public static class Levels
 
 		UIManager ui = Add<UIManager>(null);
 		ui.views = new GameObject[12];
-		for (int i = 0; i < ui.views.Length; i++)
-		{
-			ui.views[i] = Make("View" + i, ui.gameObject);
-			ui.views[i].active = i == 1;
-		}
+		for (int i = 0; i < ui.views.Length; i++) ui.views[i] = Make("View" + i, ui.gameObject);
 		Add<GameOverLeaderPanel>(ui.views[11]).rowPrefab = Prefab("LeaderRow", typeof(UILabel));
-		Add<GameOverBackButton>(ui.views[11]);
-		Add<GameOverReplayButton>(ui.views[11]);
+		GameObject gameOver = Make("GameOverPanel", ui.views[1]);
+		Add<GameOverBackButton>(gameOver);
+		Add<GameOverReplayButton>(gameOver);
 		Add<AboutBackButton>(null);
 		Add<AddCoinsButton>(null);
 		Add<GameHelpButton>(null);
@@ -141,10 +140,10 @@ public static class Levels
 		Add<UILabel>(Make("GameClock", null, typeof(UISlider), typeof(GameClock)), "Label");
 		Make("GameMessage", null, typeof(UILabel), typeof(GameMessage));
 		Make("GameScore", null, typeof(UILabel), typeof(GameScore));
-		cubeDisappearPrefab = Prefab("CubeDisappear", typeof(UISprite), typeof(GameCubeDisappearAnimScript));
+		Prefab("CubeDisappear", typeof(UISprite), typeof(GameCubeDisappearAnimScript));
 		LimitTimeProductManager offer = Add<LimitTimeProductManager>(null);
 		offer.iconObj = Make("LimitOfferIcon", offer.gameObject);
-		offer.timeLabel = Add<UILabel>(offer.gameObject, "LimitTime-Label");
+		offer.timeLabel = Add<UILabel>(offer.iconObj, "LimitTime-Label");
 		Add<ShareManager>(null);
 		Add<SkillManager>(null);
 		Add<TrainingManager>(null);

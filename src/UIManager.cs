@@ -12,6 +12,8 @@ public class UIManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		_instance = this;
+		// Every view starts active, so that its scripts start; the game screen is shown first.
+		ShowView(1);
 	}
 	
 	public static UIManager GetInstance()

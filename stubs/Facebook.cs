@@ -1,6 +1,7 @@
 // Stand-in for the Facebook service (a sign-in service, not rebuilt): only what the game's
 // FacebookLeaderboardPannel and UserProfileImageManager call. Friends and sent requests are
-// held in memory; a host or test adds the friends.
+// held in memory; the friends come from the setting FB_FRIENDS ("id:name:stage" items separated by
+// commas), read once when first used, and a test adds its own.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -18,6 +19,15 @@ namespace Facebook
 	{
 		public static bool IsLoggedIn;
 		public static readonly List<FBFriend> friends = new List<FBFriend>();
+
+		static FB()
+		{
+			foreach (string item in (Environment.GetEnvironmentVariable("FB_FRIENDS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] parts = item.Split(':');
+				friends.Add(new FBFriend { id = parts[0], name = parts[1], stage = int.Parse(parts[2]) });
+			}
+		}
 		/// <summary>Each app request sent, as "TO: MESSAGE".</summary>
 		public static readonly List<string> requests = new List<string>();
 

@@ -87,7 +87,7 @@ namespace UnityEngine
 	/// <summary>Values are kept in a file; Save writes it.</summary>
 	public static class PlayerPrefs
 	{
-		public static string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity3d", "PlayerPrefs.json");
+		public static string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "PlayerPrefs.json");
 
 		class Store
 		{

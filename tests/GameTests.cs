@@ -57,7 +57,7 @@ public class GameTests
 	public void CubeDisappearPlaysThreeFramesAndGoes()
 	{
 		Level(1);
-		Object.Instantiate(Levels.cubeDisappearPrefab);
+		Object.Instantiate(Levels.prefabs["CubeDisappear"]);
 		Frames(1);
 		Assert.Equal("CubeDisappear1", Sprite("CubeDisappear(Clone)"));
 		Frames(3);

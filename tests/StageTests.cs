@@ -118,8 +118,6 @@ public class StageTests
 		Frames(250);
 		AddFriend("f1", "Amy", 9);
 		FacebookLeaderboardPannel.GetInstance().NotifyLoginButtonClicked();
-		UIManager.GetInstance().ShowView(11);
-		Frames(1);
 		Click("GameOverBackButton");
 		Frames(70);
 		Assert.True(Shown("View11"));
@@ -133,6 +131,7 @@ public class StageTests
 		Assert.True(music.loop && music.isPlaying);
 
 		GameView.GetInstance().Score = 50;
+		UIManager.GetInstance().ShowView(1);
 		Click("GameOverReplayButton");
 		Frames(1);
 		Assert.Equal(0, GameView.GetInstance().Score);
