@@ -19,6 +19,8 @@ namespace Facebook
 	{
 		public static bool IsLoggedIn;
 		public static readonly List<FBFriend> friends = new List<FBFriend>();
+		/// <summary>Each app request sent, as "TO: MESSAGE".</summary>
+		public static readonly List<string> requests = new List<string>();
 
 		static FB()
 		{
@@ -28,8 +30,6 @@ namespace Facebook
 				friends.Add(new FBFriend { id = parts[0], name = parts[1], stage = int.Parse(parts[2]) });
 			}
 		}
-		/// <summary>Each app request sent, as "TO: MESSAGE".</summary>
-		public static readonly List<string> requests = new List<string>();
 
 		public static void Login(Action<bool> callback)
 		{
