@@ -145,7 +145,13 @@ public static class Levels
 		offer.iconObj = Make("LimitOfferIcon", offer.gameObject);
 		offer.timeLabel = Add<UILabel>(offer.iconObj, "LimitTime-Label");
 		Add<ShareManager>(null);
-		Add<SkillManager>(null);
+		SkillManager skills = Add<SkillManager>(null);
+		foreach (FieldInfo f in typeof(SkillManager).GetFields())
+		{
+			if (f.FieldType != typeof(GameObject)) continue;
+			string name = f.Name.Replace("Prefab", "");
+			f.SetValue(skills, Prefab(char.ToUpper(name[0]) + name.Substring(1)));
+		}
 		Add<TrainingManager>(null);
 		Add<MyGoogleIABEventListener>(null);
 		Add<GoogleIABInit>(null);

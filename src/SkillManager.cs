@@ -146,6 +146,12 @@ public class SkillManager : MonoBehaviour
 	
     public void InvokeSkill(int skillID)
     {
+        GameObject[] effects = { skillEffectFirePrefab, skillEffectWaterPrefab, skillEffectWoodPrefab, skillEffectStonePrefab,
+            skillEffectMetalPrefab, skillEffectBlackPrefab, skillEffectWhitePrefab };
+        GameObject effect = (GameObject) Instantiate(effects[skillID - 1]);
+        effect.transform.parent = this.transform;
+        effect.transform.localScale = new Vector3(1, 1, 1);
+        effect.transform.localPosition = new Vector3(0, 0, 0);
     }
 
     class Skill

@@ -183,6 +183,7 @@ public class GameTests
 		skills.AddType(5);
 		Assert.Equal(1, skills.GetRepeatCount());
 		for (int i = 0; i < 9; i++) skills.AddType(2);
+		Assert.NotNull(skills.transform.FindChild("SkillEffectWater(Clone)"));
 		Assert.Equal(7, skills.GetRepeatCount());
 		Assert.True(skills.CheckSkillsEx());
 	}
