@@ -38,6 +38,17 @@ public static class Levels
 		return go;
 	}
 
+	/// <summary>Fills each GameObject field of a script with a blank prefab named after it (messageWindowPrefab: MessageWindow).</summary>
+	static void Prefabs(MonoBehaviour owner)
+	{
+		foreach (FieldInfo f in owner.GetType().GetFields())
+		{
+			if (f.FieldType != typeof(GameObject)) continue;
+			string name = f.Name.Replace("Prefab", "");
+			f.SetValue(owner, Prefab(char.ToUpper(name[0]) + name.Substring(1)));
+		}
+	}
+
 	public static void BuildLevel0()
 	{
 		FireLogo logo = Add<FireLogo>(null);
@@ -51,12 +62,7 @@ public static class Levels
 	{
 		Make("Main Camera", null);
 		MessageWindow window = Add<MessageWindow>(null);
-		foreach (FieldInfo f in typeof(MessageWindow).GetFields())
-		{
-			if (f.FieldType != typeof(GameObject)) continue;
-			string name = f.Name.Replace("Prefab", "");
-			f.SetValue(window, Prefab(char.ToUpper(name[0]) + name.Substring(1)));
-		}
+		Prefabs(window);
 		Add<UILabel>(window.messageWindowPrefab, "Message-Label");
 		Add<MessageOKButton>(window.messageWindowPrefab);
 		Add<MessageNOButton>(window.messageWindowPrefab);
@@ -145,13 +151,7 @@ public static class Levels
 		offer.iconObj = Make("LimitOfferIcon", offer.gameObject);
 		offer.timeLabel = Add<UILabel>(offer.iconObj, "LimitTime-Label");
 		Add<ShareManager>(null);
-		SkillManager skills = Add<SkillManager>(null);
-		foreach (FieldInfo f in typeof(SkillManager).GetFields())
-		{
-			if (f.FieldType != typeof(GameObject)) continue;
-			string name = f.Name.Replace("Prefab", "");
-			f.SetValue(skills, Prefab(char.ToUpper(name[0]) + name.Substring(1)));
-		}
+		Prefabs(Add<SkillManager>(null));
 		Add<TrainingManager>(null);
 		Add<MyGoogleIABEventListener>(null);
 		Add<GoogleIABInit>(null);
