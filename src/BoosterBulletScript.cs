@@ -77,7 +77,7 @@ public class BoosterBulletScript : MonoBehaviour
     {
         frameIndex += 1;
 
-        if (frameIndex < delayFrame * 10)
+        if (frameIndex < delayFrame * 3)
         {
             // 等待layer周期
         }

@@ -22,7 +22,8 @@ public class DailyBonusManager {
 		System.DateTime today = System.DateTime.Today;
 		int days = PlayerPrefs.GetInt(DAILY_BONUS_DAYS, 0);
 		string dayStr = PlayerPrefs.GetString(DAILY_BONUS_LAST_DAY, string.Empty);
-		System.DateTime lastDay = dayStr.Equals(string.Empty) ? new System.DateTime(2000, 1, 1) : System.DateTime.Parse(dayStr);
+		System.DateTime lastDay;
+		System.DateTime.TryParse(dayStr, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out lastDay);
 		
 		if (lastDay == today.AddDays(-1))
 		{
@@ -33,7 +34,7 @@ public class DailyBonusManager {
 			days = 1;
 		}
 		PlayerPrefs.SetInt(DAILY_BONUS_DAYS, days);
-		PlayerPrefs.SetString(DAILY_BONUS_LAST_DAY, today.ToString());
+		PlayerPrefs.SetString(DAILY_BONUS_LAST_DAY, today.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		PlayerPrefs.Save();
 		return days - 1;
 	}

@@ -322,7 +322,7 @@ public class GameBottomBannerView : MonoBehaviour {
  
  /// <summary>
  /// Launches one bullet per item toward the matching button. Each bullet's DelayFrame is its loop
- /// index, so bullets leave on successive frames. A count of zero or less spawns none. This method
+ /// index, so bullets leave three frames apart. A count of zero or less spawns none. This method
  /// does not change stock; AddBoostByNumberEx does.
  /// </summary>
  public void AddBoostByNumber(int boostIndex, int boostCount, GameObject startObj)
@@ -393,7 +393,7 @@ public class GameBottomBannerView : MonoBehaviour {
     _boost1Num --;
     if (_boost1Num < 0) _boost1Num = 0;
     PlayerPrefs.SetInt(BOOST_RECORD_NAME_PREFIX + "1", _boost1Num);
-    Umeng.GA.Use("boostMove", 1, 5);
+    Umeng.GA.Use("boostDSingle", 1, 5);
      ParseConnection.GetInstance().UploadRecordToServerById();
    break;
    
@@ -401,7 +401,7 @@ public class GameBottomBannerView : MonoBehaviour {
     _boost2Num --;
      if (_boost2Num < 0) _boost2Num = 0;
     PlayerPrefs.SetInt(BOOST_RECORD_NAME_PREFIX + "2", _boost2Num);
-    Umeng.GA.Use("boostDSingle", 2, 8);
+    Umeng.GA.Use("boostDRow", 2, 8);
      ParseConnection.GetInstance().UploadRecordToServerById();
    break;
     
@@ -409,7 +409,7 @@ public class GameBottomBannerView : MonoBehaviour {
     _boost3Num --;
      if (_boost3Num < 0) _boost3Num = 0;
     PlayerPrefs.SetInt(BOOST_RECORD_NAME_PREFIX + "3", _boost3Num);
-    Umeng.GA.Use("boostDRow", 3, 12);
+    Umeng.GA.Use("boostDType", 3, 12);
      ParseConnection.GetInstance().UploadRecordToServerById();
    break;
     
@@ -417,7 +417,7 @@ public class GameBottomBannerView : MonoBehaviour {
     _boost4Num --;
      if (_boost4Num < 0) _boost4Num = 0;
     PlayerPrefs.SetInt(BOOST_RECORD_NAME_PREFIX + "4", _boost4Num);
-    Umeng.GA.Use("boostDType", 4, 8);
+    Umeng.GA.Use("boostOutput", 4, 8);
      ParseConnection.GetInstance().UploadRecordToServerById();
    break;
     
@@ -425,7 +425,7 @@ public class GameBottomBannerView : MonoBehaviour {
     _boost5Num --;
      if (_boost5Num < 0) _boost5Num = 0;
     PlayerPrefs.SetInt(BOOST_RECORD_NAME_PREFIX + "5", _boost5Num);
-    Umeng.GA.Use("boostOutput", 5, 5);
+    Umeng.GA.Use("boostMove", 5, 5);
      ParseConnection.GetInstance().UploadRecordToServerById();
    break;
   

@@ -235,7 +235,7 @@ public class HeroVO
 				return 1;
 			}
 			
-			if (UnityEngine.Random.Range (0, 1000) <= GetCriticalRate (level) * 1000) {
+			if (UnityEngine.Random.Range (0, 1000) < GetCriticalRate (level) * 1000) {
 				return critAmt;
 			}
 			return 1;
@@ -358,7 +358,7 @@ public class HeroVO
 			}
 			
 			if (level >= sputteringFactorLevel) {
-				return sputteringAmt + (level - sputteringFactorLevel) * sputteringFactor;
+				return System.Math.Min(1, sputteringAmt + (level - sputteringFactorLevel) * sputteringFactor);
 			}
 			return sputteringAmt;
 		}

@@ -19,7 +19,7 @@ public class LifeManager {
 	{
 		if (PlayerPrefs.GetString(FIRST_PLAY_TIME_RECORD, string.Empty).Equals(string.Empty))
 		{
-			PlayerPrefs.SetString(FIRST_PLAY_TIME_RECORD, System.DateTime.Now.ToString());
+			PlayerPrefs.SetString(FIRST_PLAY_TIME_RECORD, System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			PlayerPrefs.Save();
 		}
 	}
@@ -38,7 +38,8 @@ public class LifeManager {
 	public void NotifyStageFailed()
 	{
 		PlayerPrefs.SetInt(FAILED_COUNT_RECORD, PlayerPrefs.GetInt(FAILED_COUNT_RECORD, 0) + 1);
-		System.DateTime firstPlay = System.DateTime.Parse(PlayerPrefs.GetString(FIRST_PLAY_TIME_RECORD, System.DateTime.Now.ToString()));
+		System.DateTime firstPlay;
+		System.DateTime.TryParse(PlayerPrefs.GetString(FIRST_PLAY_TIME_RECORD, System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture)), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out firstPlay);
 		bool firstHour = System.DateTime.Now.Subtract(firstPlay).TotalHours < 1;
 		if (PlayerPrefs.GetInt(UNLIMITED_LIFE_RECORD, 0) != 1 && !firstHour && Lives > 0)
 		{

@@ -46,9 +46,9 @@ public class LimitTimeProductManager : MonoBehaviour {
 			// A start time far in the past makes Update treat the offer as expired.
 			offerStartTime = new System.DateTime(2000, 1, 1);
 		}
-		else
+		else if (!System.DateTime.TryParse(timeStr, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out offerStartTime))
 		{
-			offerStartTime = System.DateTime.Parse(timeStr);
+			offerStartTime = new System.DateTime(2000, 1, 1);
 		}
  
 		// With no saved record the index defaults to 1, so GetOfferNums still yields values.
@@ -60,7 +60,7 @@ public class LimitTimeProductManager : MonoBehaviour {
 		offerStartTime = System.DateTime.Now;
 		offerIndex = iii;
      	// Both the start time and the index are saved so the countdown survives a restart.
-     	PlayerPrefs.SetString(LIMIT_OFFER_RECORD_TIME, offerStartTime.ToString());
+     	PlayerPrefs.SetString(LIMIT_OFFER_RECORD_TIME, offerStartTime.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		PlayerPrefs.SetInt(LIMIT_OFFER_RECORD_TYPE, offerIndex);
 		PlayerPrefs.Save();
 		offerNotified = false;
@@ -70,7 +70,7 @@ public class LimitTimeProductManager : MonoBehaviour {
 	{
 		// Expiry is forced by backdating the start time; the index is kept as it is.
 		offerStartTime = new System.DateTime(2000, 1, 1);
-		PlayerPrefs.SetString(LIMIT_OFFER_RECORD_TIME, offerStartTime.ToString());
+		PlayerPrefs.SetString(LIMIT_OFFER_RECORD_TIME, offerStartTime.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		PlayerPrefs.SetInt(LIMIT_OFFER_RECORD_TYPE, offerIndex);
 		PlayerPrefs.Save();
 		offerNotified = false;

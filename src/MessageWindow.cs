@@ -1604,7 +1604,7 @@ public class MessageWindow : MonoBehaviour {
 		_lifePurchaseWindow = (GameObject) Instantiate(lifePurchaseWindowPrefab);
 		_lifePurchaseWindow.transform.parent = this.transform;
 		_lifePurchaseWindow.transform.localScale = new Vector3(1, 1, 1);
-		_lifePurchaseWindow.transform.localPosition = new Vector3(0, -70);
+		_lifePurchaseWindow.transform.localPosition = new Vector3(0, 1136, MESSAGE_WINDOW_Z_ORDER_PURCHASE_LIFE);
 
 		_type = MESSAGE_WINDOW_PRUCHASE_CORNS;
 		iTween.MoveTo(_lifePurchaseWindow, iTween.Hash("position", new Vector3(0, -boundValue, MESSAGE_WINDOW_Z_ORDER_PURCHASE_LIFE), "time", tweenTime, "islocal", true,

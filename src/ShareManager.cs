@@ -29,7 +29,7 @@ public class ShareManager : MonoBehaviour {
 	public void ResetTimeRecord()
 	{
 		shareTime = new System.DateTime(2000, 1, 1);
-		PlayerPrefs.SetString(DAILY_SHARE_TIME_PREFIX, shareTime.ToString());
+		PlayerPrefs.SetString(DAILY_SHARE_TIME_PREFIX, shareTime.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		PlayerPrefs.Save();
 	}
 	
@@ -40,9 +40,9 @@ public class ShareManager : MonoBehaviour {
 		{
 			shareTime = new System.DateTime(2000, 1, 1);
 		}
-		else
+		else if (!System.DateTime.TryParse(timeStr, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out shareTime))
 		{
-			shareTime = System.DateTime.Parse(timeStr);
+			shareTime = new System.DateTime(2000, 1, 1);
 		}
 	}
 	
@@ -52,7 +52,7 @@ public class ShareManager : MonoBehaviour {
 
 		shareTime = now;
 		
-		PlayerPrefs.SetString(DAILY_SHARE_TIME_PREFIX, shareTime.ToString());
+		PlayerPrefs.SetString(DAILY_SHARE_TIME_PREFIX, shareTime.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		PlayerPrefs.Save();
 		
 		//check the date difference	

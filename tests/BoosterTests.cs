@@ -94,7 +94,7 @@ public class BoosterTests
 		Assert.Equal(12, StageManager.GetInstance().StageMoves);
 		Assert.Equal(2, Bar.Boost5Num);
 		Assert.Equal("2", Find("Booster5").transform.FindChild("Number-Label").GetComponent<UILabel>().text);
-		Assert.Equal(new[] { "boostOutput 5 5" }, Umeng.GA.events);
+		Assert.Equal(new[] { "boostMove 5 5" }, Umeng.GA.events);
 		Assert.Equal(new[] { 4, 4, 3, 3, 2 }, (int[])ParseObject.saved[PlayerPrefs.GetString(ParseConnection.PARSE_RECORD_ID)]["boosts"]);
 	}
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -106,14 +107,14 @@ public class GameTests
 		Assert.True(Shown("LimitOfferIcon"));
 		Assert.StartsWith("07:59:5", Text("LimitTime-Label"));
 
-		PlayerPrefs.SetString(LimitTimeProductManager.LIMIT_OFFER_RECORD_TIME, System.DateTime.Now.AddSeconds(-100).ToString());
+		PlayerPrefs.SetString(LimitTimeProductManager.LIMIT_OFFER_RECORD_TIME, System.DateTime.Now.AddSeconds(-100).ToString(CultureInfo.InvariantCulture));
 		Restart(1);
 		Assert.StartsWith("07:58:", Text("LimitTime-Label"));
 		int n1, n2, n3, n4, n5, n6, n7;
 		LimitTimeProductManager.GetInstance().GetOfferNums(out n1, out n2, out n3, out n4, out n5, out n6, out n7);
 		Assert.Equal(new[] { 26, 500, 4, 4, 2, 1, 3 }, new[] { n1, n2, n3, n4, n5, n6, n7 });
 
-		PlayerPrefs.SetString(LimitTimeProductManager.LIMIT_OFFER_RECORD_TIME, System.DateTime.Now.AddHours(-8).ToString());
+		PlayerPrefs.SetString(LimitTimeProductManager.LIMIT_OFFER_RECORD_TIME, System.DateTime.Now.AddHours(-8).ToString(CultureInfo.InvariantCulture));
 		Restart(1);
 		Assert.False(LimitTimeProductManager.GetInstance().IsOfferEnable());
 		LimitTimeProductManager.GetInstance().CheckLimitOffer(195);
@@ -131,7 +132,7 @@ public class GameTests
 		Level(1);
 		ShareManager share = ShareManager.GetInstance();
 		Assert.True(share.IsShareReady);
-		PlayerPrefs.SetString(LifeManager.FIRST_PLAY_TIME_RECORD, System.DateTime.Now.AddHours(-2).ToString());
+		PlayerPrefs.SetString(LifeManager.FIRST_PLAY_TIME_RECORD, System.DateTime.Now.AddHours(-2).ToString(CultureInfo.InvariantCulture));
 		LifeManager.GetInstance().NotifyStageFailed();
 		share.ShareDailyLife();
 		Frames(1);
@@ -147,6 +148,15 @@ public class GameTests
 		share.ReadTimeRecord();
 		Frames(1);
 		Assert.True(share.IsShareReady);
+
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		share.UpdateShareTime();
+		LimitTimeProductManager.GetInstance().EnalbeOfferWithIndex(2);
+		CultureInfo.CurrentCulture = new CultureInfo("en-US");
+		try { Restart(1); } finally { CultureInfo.CurrentCulture = culture; }
+		Assert.False(ShareManager.GetInstance().IsShareReady);
+		Assert.True(LimitTimeProductManager.GetInstance().IsOfferEnable());
 	}
 
 	[Fact]

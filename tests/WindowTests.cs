@@ -1,3 +1,4 @@
+using System.Globalization;
 using Facebook;
 using UnityEngine;
 using Xunit;
@@ -170,7 +171,7 @@ public class WindowTests
 		Window.CloseDailyBonusWindow();
 		Frames(1);
 		PlayerPrefs.SetInt(DailyBonusManager.DAILY_BONUS_DAYS, 10);
-		PlayerPrefs.SetString(DailyBonusManager.DAILY_BONUS_LAST_DAY, System.DateTime.Today.AddDays(-1).ToString());
+		PlayerPrefs.SetString(DailyBonusManager.DAILY_BONUS_LAST_DAY, System.DateTime.Today.AddDays(-1).ToString(CultureInfo.InvariantCulture));
 		Window.ShowDailyBonusWindow();
 		Frames(1);
 		Assert.Equal(275f, Position("bonusPanel").y);
@@ -183,9 +184,9 @@ public class WindowTests
 		Level(1);
 		Assert.Equal(0, DailyBonusManager.GetInstance().GetNextUnCheckedItem());
 		Assert.Equal(0, DailyBonusManager.GetInstance().GetNextUnCheckedItem());
-		PlayerPrefs.SetString(DailyBonusManager.DAILY_BONUS_LAST_DAY, System.DateTime.Today.AddDays(-1).ToString());
+		PlayerPrefs.SetString(DailyBonusManager.DAILY_BONUS_LAST_DAY, System.DateTime.Today.AddDays(-1).ToString(CultureInfo.InvariantCulture));
 		Assert.Equal(1, DailyBonusManager.GetInstance().GetNextUnCheckedItem());
-		PlayerPrefs.SetString(DailyBonusManager.DAILY_BONUS_LAST_DAY, System.DateTime.Today.AddDays(-2).ToString());
+		PlayerPrefs.SetString(DailyBonusManager.DAILY_BONUS_LAST_DAY, System.DateTime.Today.AddDays(-2).ToString(CultureInfo.InvariantCulture));
 		Assert.Equal(0, DailyBonusManager.GetInstance().GetNextUnCheckedItem());
 	}
 
@@ -258,7 +259,7 @@ public class WindowTests
 	public void LivesAreSpentOnlyAfterTheFirstHourAndWithoutUnlimitedLives()
 	{
 		Level(1);
-		PlayerPrefs.SetString(LifeManager.FIRST_PLAY_TIME_RECORD, System.DateTime.Now.AddHours(-2).ToString());
+		PlayerPrefs.SetString(LifeManager.FIRST_PLAY_TIME_RECORD, System.DateTime.Now.AddHours(-2).ToString(CultureInfo.InvariantCulture));
 		LifeManager.GetInstance().NotifyStageFailed();
 		Assert.Equal(4, LifeManager.GetInstance().Lives);
 		Assert.True(LifeManager.GetInstance().IsFirstFailling());
